@@ -10,27 +10,27 @@ CREATE TABLE [Vendor] (ID INTEGER PRIMARY KEY, VendorName TEXT, BankName TEXT, I
 CREATE TABLE [tblExpenseType] (ID INTEGER PRIMARY KEY, ExpenseType TEXT);
 -- The columns after ID stand in the order InsertSMRecord names them: FillModifyData reads them by index.
 CREATE TABLE [DetailInfo] (ID INTEGER PRIMARY KEY, SaveDate DATETIME, Shift TEXT, VendorID INTEGER,
-  QuantityLitre REAL, QuantityKg REAL, FAT REAL, CLR REAL, Type TEXT, LocationID INTEGER, Sync INTEGER DEFAULT 0,
-  Quantity REAL, Rate REAL, Amount REAL);
+  QuantityLitre DOUBLE, QuantityKg DOUBLE, FAT DOUBLE, CLR DOUBLE, Type TEXT, LocationID INTEGER, Sync INTEGER DEFAULT 0,
+  Quantity DOUBLE, Rate DOUBLE, Amount DOUBLE);
 -- SaveExpenseEntry writes RouteID; GetExpenseDataForSync reads it as LocationID.
-CREATE TABLE [ExpenseEntry] (ID INTEGER PRIMARY KEY, SaveDate DATETIME, Shift TEXT, TotalKg REAL, TotalFat REAL,
-  TotalClr REAL, NoOFRecord INTEGER, MeterReading REAL, DGReading REAL, TankeronDG REAL, DieselStock REAL,
-  YesterdayClosingKGMilk REAL, DieselPurchaseQuality REAL, RouteID INTEGER,
+CREATE TABLE [ExpenseEntry] (ID INTEGER PRIMARY KEY, SaveDate DATETIME, Shift TEXT, TotalKg DOUBLE, TotalFat DOUBLE,
+  TotalClr DOUBLE, NoOFRecord INTEGER, MeterReading DOUBLE, DGReading DOUBLE, TankeronDG DOUBLE, DieselStock DOUBLE,
+  YesterdayClosingKGMilk DOUBLE, DieselPurchaseQuality DOUBLE, RouteID INTEGER,
   LocationID INTEGER GENERATED ALWAYS AS (RouteID), Sync INTEGER DEFAULT 0);
 -- SaveDate reads back as its stored text (yyyy-MM-dd ...), TakenDate as a date.
-CREATE TABLE [Amount] (ID INTEGER PRIMARY KEY, VendorID INTEGER, SaveDate TEXT, AmountAdvance REAL, Description TEXT,
+CREATE TABLE [Amount] (ID INTEGER PRIMARY KEY, VendorID INTEGER, SaveDate TEXT, AmountAdvance DOUBLE, Description TEXT,
   Sync INTEGER DEFAULT 0, TakenDate DATETIME, RouteID INTEGER, ActualSaveDate DATETIME, Installment INTEGER,
-  ExpenseID INTEGER, Amount REAL, AmountType TEXT, Status TEXT DEFAULT 'Pending');
+  ExpenseID INTEGER, Amount DOUBLE, AmountType TEXT, Status TEXT DEFAULT 'Pending');
 CREATE TABLE [Shift] (ShiftName TEXT);
 CREATE TABLE [Type] (MilkType TEXT);
 CREATE TABLE [AmountType] (Type TEXT);
 CREATE TABLE [tblCalType] (CalType TEXT, CalVal TEXT);
 CREATE TABLE [tblInstallment] (ID INTEGER);
-CREATE TABLE [SM] (ID INTEGER PRIMARY KEY, CutOffRate REAL, BaseRate REAL);
-CREATE TABLE [WM] (ID INTEGER PRIMARY KEY, CutOffRate REAL, BaseRate REAL);
-CREATE TABLE [AldaraCutOff] (CutOfMark REAL);
-CREATE TABLE [CaldeliaRate] (FAT REAL, [22CLR] REAL, [23CLR] REAL, [24CLR] REAL, [25CLR] REAL, [26CLR] REAL,
-  [27CLR] REAL, [28CLR] REAL, [29CLR] REAL, [30CLR] REAL);
+CREATE TABLE [SM] (ID INTEGER PRIMARY KEY, CutOffRate DOUBLE, BaseRate DOUBLE);
+CREATE TABLE [WM] (ID INTEGER PRIMARY KEY, CutOffRate DOUBLE, BaseRate DOUBLE);
+CREATE TABLE [AldaraCutOff] (CutOfMark DOUBLE);
+CREATE TABLE [CaldeliaRate] (FAT DOUBLE, [22CLR] DOUBLE, [23CLR] DOUBLE, [24CLR] DOUBLE, [25CLR] DOUBLE, [26CLR] DOUBLE,
+  [27CLR] DOUBLE, [28CLR] DOUBLE, [29CLR] DOUBLE, [30CLR] DOUBLE);
 -- ProjectName selects [ProjectLocation ], with a space inside the brackets.
 CREATE TABLE [Address] (Header1 TEXT, Header2 TEXT, ProjectLocation TEXT,
   [ProjectLocation ] TEXT GENERATED ALWAYS AS (ProjectLocation), RateFrom TEXT);

@@ -28,8 +28,7 @@ namespace System.Data.OleDb
 
         public OleDbDataReader ExecuteReader()
         {
-            Connection.openReader = new OleDbDataReader(ToSqlite().ExecuteReader());
-            return Connection.openReader;
+            return new OleDbDataReader(ToSqlite().ExecuteReader());
         }
 
         // Each @name outside a string literal is one placeholder, bound in the order the values

@@ -10,7 +10,6 @@ namespace System.Data.OleDb
     public class OleDbConnection
     {
         internal SqliteConnection inner;
-        internal OleDbDataReader openReader;
 
         public OleDbConnection()
         {
@@ -36,11 +35,8 @@ namespace System.Data.OleDb
             inner.Open();
         }
 
-        // As in ADO.NET, closing the connection closes the reader still open on it.
         public void Close()
         {
-            if (openReader != null)
-                openReader.Close();
             inner.Close();
         }
     }
