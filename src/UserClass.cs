@@ -844,8 +844,8 @@ namespace WindowsFormsApplication1
                 OleDbCommand cmd = new OleDbCommand("update [Vendor] set [VendorName]=@VendorName,[BankName]=@BankName,[AccountNo]=@AccountNo,[IFSCCode]=@IFSCCode,[BranchName]=@BranchName where [ID]=@ID", con.connect);
                 cmd.Parameters.AddWithValue("@VendorName", (VendorName));
                 cmd.Parameters.AddWithValue("@BankName", (BankName));
-                cmd.Parameters.AddWithValue("@IFSCCode", (IFSCCode));
                 cmd.Parameters.AddWithValue("@AccountNo", (AccountNo));
+                cmd.Parameters.AddWithValue("@IFSCCode", (IFSCCode));
                 cmd.Parameters.AddWithValue("@BranchName", (BranchName));
                 cmd.Parameters.AddWithValue("@ID", (ID));
                 cmd.CommandType = CommandType.Text;
@@ -1452,15 +1452,15 @@ namespace WindowsFormsApplication1
                 OleDbDataReader reader = cmd.ExecuteReader();
                 if (reader.Read())
                 {
-                    cbType.SelectedValue = reader[9].ToString();
+                    cbType.SelectedValue = reader[8].ToString();
                     cbVendor.SelectedValue = reader[3].ToString();
                     dtPicker.Text = reader[1].ToString();
                     cbShift.SelectedValue = reader[2].ToString();
                     txtquantity.Text = reader[4].ToString();
-                    txtFat.Text = reader[5].ToString();
-                    txtClr.Text = reader[6].ToString();
-                    txtrate.Text = reader[7].ToString();
-                    if (reader[9].ToString() == "WM")
+                    txtFat.Text = reader[6].ToString();
+                    txtClr.Text = reader[7].ToString();
+                    txtrate.Text = reader[12].ToString();
+                    if (reader[8].ToString() == "WM")
                         txtFat.Enabled = true;
                     else
                         txtFat.Enabled = false;
@@ -1845,7 +1845,6 @@ namespace WindowsFormsApplication1
                 ConnectionClass con = new ConnectionClass();
                 con.OpenConnection();
                 OleDbCommand cmd = new OleDbCommand("Update [CaldeliaRate] set [22CLR]=@22CLR, [23CLR]=@23CLR,[24CLR]=@24CLR,[25CLR]=@25CLR,[26CLR]=@26CLR,[27CLR]=@27CLR,[28CLR]=@28CLR,[29CLR]=@29CLR,[30CLR]=@30CLR where [FAT]=@FAT", con.connect);
-                cmd.Parameters.AddWithValue("@FAT", (FAT));
                 cmd.Parameters.AddWithValue("@22CLR", (CLR22));
                 cmd.Parameters.AddWithValue("@23CLR", (CLR23));
                 cmd.Parameters.AddWithValue("@24CLR", (CLR24));
@@ -1855,6 +1854,7 @@ namespace WindowsFormsApplication1
                 cmd.Parameters.AddWithValue("@28CLR", (CLR28));
                 cmd.Parameters.AddWithValue("@29CLR", (CLR29));
                 cmd.Parameters.AddWithValue("@30CLR", (CLR30));
+                cmd.Parameters.AddWithValue("@FAT", (FAT));
                 cmd.CommandType = CommandType.Text;
                 cmd.ExecuteNonQuery();
                 con.CloseConnection();
