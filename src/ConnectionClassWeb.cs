@@ -7,7 +7,7 @@ namespace WindowsFormsApplication1
     class ConnectionClassWeb
     {
         public static string LocationString;
-       public string Connection = "Data Source=203.0.113.10;Initial Catalog=BillingDb;User ID=app_user;Password=<password>";
+       public string Connection = System.Configuration.ConfigurationManager.ConnectionStrings["BillingDb"].ConnectionString;
         
         public SqlConnection connect = new SqlConnection();
        
