@@ -69,6 +69,9 @@ namespace WindowsFormsApplication1.Tests
             ComboBox type = LocalDb.OnForm(new ComboBox()), shift = LocalDb.OnForm(new ComboBox());
             user.FillType(type);
             Assert.Equal(new[] { "WM", "SM" }, NamesIn(type, "MilkType"));
+            ComboBox amountTypes = LocalDb.OnForm(new ComboBox());
+            user.FillAmountType(amountTypes);
+            Assert.Equal(new[] { "Given", "Taken", "Interest", "Store Article" }, NamesIn(amountTypes, "Type"));
             TextBox vendorBox = new TextBox(), kg = new TextBox(), fat = new TextBox(), clr = new TextBox();
             Label litres = new Label();
             user.FillModifyData(id, type, vendorBox, shift, kg, litres, fat, clr);
