@@ -91,7 +91,7 @@ namespace SqlServerStub
                         else if (type == 0x10)
                             Login(reply);
                         else if (type == 0x01)
-                            Run(connection, reply, Encoding.Unicode.GetString(message, SkipHeaders(message), message.Length - SkipHeaders(message)), null, false);
+                            Batch(connection, reply, message);
                         else if (type == 0x03)
                             Rpc(connection, reply, message);
                         else
@@ -177,6 +177,12 @@ namespace SqlServerStub
         static int SkipHeaders(byte[] message)
         {
             return BitConverter.ToInt32(message, 0);
+        }
+
+        static void Batch(SqliteConnection connection, TokenWriter reply, byte[] message)
+        {
+            int at = SkipHeaders(message);
+            Run(connection, reply, Encoding.Unicode.GetString(message, at, message.Length - at), null, false);
         }
 
         // An RPC request: sp_executesql's statement, its parameter declarations, then the values.
@@ -277,16 +283,16 @@ namespace SqlServerStub
 
         static long ResultSet(SqliteDataReader reader, TokenWriter reply)
         {
-            byte[] types = new byte[reader.FieldCount];
+            byte[] types = new byte[reader.FieldCount], sizes = new byte[reader.FieldCount];
             reply.Bytes(0x81).UShort(reader.FieldCount);
             for (int i = 0; i < reader.FieldCount; i++)
             {
                 Type type = reader.GetFieldType(i);
                 reply.Int(0).UShort(0x0001);
                 if (type == typeof(long) || type == typeof(int) || type == typeof(short) || type == typeof(bool))
-                    reply.Bytes(types[i] = 0x26, type == typeof(long) ? (byte)8 : (byte)4);
+                    reply.Bytes(types[i] = 0x26, sizes[i] = type == typeof(long) ? (byte)8 : (byte)4);
                 else if (type == typeof(double) || type == typeof(float) || type == typeof(decimal))
-                    reply.Bytes(types[i] = 0x6D, 8);
+                    reply.Bytes(types[i] = 0x6D, sizes[i] = 8);
                 else
                     reply.Bytes(types[i] = 0xE7).UShort(8000).Bytes(Collation);
                 reply.BVarChar(reader.GetName(i));
@@ -307,7 +313,7 @@ namespace SqlServerStub
                         reply.Bytes(0);
                     else if (types[i] == 0x6D)
                         reply.Bytes(8).Bytes(BitConverter.GetBytes(Convert.ToDouble(value)));
-                    else if (reader.GetFieldType(i) == typeof(long))
+                    else if (sizes[i] == 8)
                         reply.Bytes(8).Bytes(BitConverter.GetBytes(Convert.ToInt64(value)));
                     else
                         reply.Bytes(4).Int(Convert.ToInt32(value));
