@@ -28,16 +28,18 @@ namespace WindowsFormsApplication1.Tests
 
         public static void Execute(string locationId, string sql)
         {
-            using (SqliteConnection connection = new SqliteConnection("Data Source=" + PathOf(locationId)))
-            {
-                connection.Open();
-                new SqliteCommand(sql, connection).ExecuteNonQuery();
-            }
+            Run(PathOf(locationId), sql);
         }
 
         public static object Scalar(string sql)
         {
-            using (SqliteConnection connection = new SqliteConnection("Data Source=" + PathOf(Location1.LocationID)))
+            return Run(PathOf(Location1.LocationID), sql);
+        }
+
+        /// <summary>Runs SQL straight on a SQLite file, beside the code under test.</summary>
+        public static object Run(string file, string sql)
+        {
+            using (SqliteConnection connection = new SqliteConnection("Data Source=" + file))
             {
                 connection.Open();
                 return new SqliteCommand(sql, connection).ExecuteScalar();

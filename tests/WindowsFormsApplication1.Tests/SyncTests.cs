@@ -3,7 +3,6 @@ using System.Configuration;
 using System.Data;
 using System.Data.SqlClient;
 using System.IO;
-using Mono.Data.Sqlite;
 using SqlServerStub;
 using Xunit;
 
@@ -26,11 +25,7 @@ namespace WindowsFormsApplication1.Tests
 
         public static object Scalar(string sql)
         {
-            using (SqliteConnection connection = new SqliteConnection("Data Source=" + File))
-            {
-                connection.Open();
-                return new SqliteCommand(sql, connection).ExecuteScalar();
-            }
+            return LocalDb.Run(File, sql);
         }
 
         public void Dispose()
