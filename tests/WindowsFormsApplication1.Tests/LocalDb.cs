@@ -36,10 +36,10 @@ namespace WindowsFormsApplication1.Tests
             return Run(PathOf(Location1.LocationID), sql);
         }
 
-        /// <summary>Runs SQL straight on a SQLite file, beside the code under test.</summary>
+        /// <summary>Runs SQL straight on a SQLite file, beside the code under test, leaving its journal mode as it is.</summary>
         public static object Run(string file, string sql)
         {
-            using (SqliteConnection connection = new SqliteConnection("Data Source=" + file))
+            using (SqliteConnection connection = new SqliteConnection("Data Source=" + file + ";Journal Mode=Default"))
             {
                 connection.Open();
                 return new SqliteCommand(sql, connection).ExecuteScalar();

@@ -166,6 +166,17 @@ namespace WindowsFormsApplication1.Tests
         }
 
         [Fact]
+        public void AReaderLeftOpenByACaughtErrorDoesNotBlockTheNextWrite()
+        {
+            int vendor = AddVendor("Ram");
+            // No Taken rows: the empty sum throws in Convert.ToInt32 and the catch leaves the reader open.
+            Assert.Equal(0, user.GetGivenAmt(vendor, day, day.AddDays(1)));
+            DateTime start = DateTime.Now;
+            Assert.True(user.InsertSMRecord(day, "Morning", vendor, "10", "10.3", "4.5", "28", "SM", 1));
+            Assert.True(DateTime.Now - start < TimeSpan.FromSeconds(5));
+        }
+
+        [Fact]
         public void ReportsComputeKgFatAndSnf()
         {
             int vendor = AddVendor("Ram");
