@@ -409,7 +409,7 @@ namespace WindowsFormsApplication1
                 return "";
             }
         }
-        public void UpdateSMSStatus(string Status)
+        public bool UpdateSMSStatus(string Status)
         {
             try
             {
@@ -420,9 +420,12 @@ namespace WindowsFormsApplication1
                 cmd.CommandType = CommandType.Text;
                 cmd.ExecuteNonQuery();
                 con.CloseConnection();
+                return true;
             }
             catch (Exception e)
-            { }
+            {
+                return false;
+            }
         }
         public bool DeleteLocation()
         {
@@ -971,8 +974,8 @@ namespace WindowsFormsApplication1
                 ComboBox1.DataSource = dset2;
                 ComboBox1.DisplayMember = "VendorName"; //Column name which is shown in combobox 
                 ComboBox1.ValueMember = "ID"; //Column name which is uesd as primary key 
-                ComboBox1.Items.Add("");
                 ComboBox1.DropDownStyle = ComboBoxStyle.DropDownList;
+                ComboBox1.Items.Add("");
             }
             catch (Exception a)
             { }
@@ -1467,7 +1470,10 @@ namespace WindowsFormsApplication1
                     con.CloseConnection();
                 }
                 else
-                { }
+                {
+                    reader.Close();
+                    con.CloseConnection();
+                }
             }
             catch (Exception e)
             {
@@ -1496,7 +1502,10 @@ namespace WindowsFormsApplication1
                    con.CloseConnection();
                 }
                 else
-                { }
+                {
+                    reader.Close();
+                    con.CloseConnection();
+                }
             }
             catch (Exception e)
             {
@@ -1929,7 +1938,10 @@ namespace WindowsFormsApplication1
                     con.CloseConnection();
                 }
                 else
-                { }
+                {
+                    reader.Close();
+                    con.CloseConnection();
+                }
             }
             catch (Exception e)
             {
@@ -2017,9 +2029,9 @@ namespace WindowsFormsApplication1
         #region Expense
         public string ProjectName()
         {
+            string LocationID = Location1.LocationID;
             try
             {
-                string LocationID = Location1.LocationID;
                 Location1.LocationID="1";
                 
                 ConnectionClass con = new ConnectionClass();
@@ -2041,6 +2053,7 @@ namespace WindowsFormsApplication1
             }
             catch (Exception e)
             {
+                Location1.LocationID = LocationID;
                 return "";
             }
         }
