@@ -365,9 +365,9 @@ namespace WindowsFormsApplication1
                 OleDbDataReader reader = cmd.ExecuteReader();
                 if (reader.Read())
                 {
-                    string Password = reader[0].ToString();
+                    string MCCID = reader[0].ToString();
                     con.CloseConnection();
-                    return Password;
+                    return MCCID;
                 }
                 else
                 {
@@ -1065,9 +1065,9 @@ namespace WindowsFormsApplication1
                 OleDbDataReader reader = cmd.ExecuteReader();
                 if (reader.Read())
                 {
-                    string CutOff = reader[0].ToString();
+                    string Rate = reader[0].ToString();
                     con.CloseConnection();
-                    return CutOff;
+                    return Rate;
                 }
                 else
                 {
