@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using System.Data.OleDb;
-using System.Data.Odbc;
 using System.Data.SqlClient;
 using System.Data;
 
@@ -199,7 +198,7 @@ namespace WindowsFormsApplication1
                 ad.SelectCommand = cmd;
                 DataSet dset = new DataSet();
                 ad.Fill(dset);
-                con.CloseConnection(); ;
+                con.CloseConnection();
                 return dset.Tables[0];
             }
             catch (Exception e)
@@ -219,7 +218,7 @@ namespace WindowsFormsApplication1
                 ad.SelectCommand = cmd;
                 DataSet dset = new DataSet();
                 ad.Fill(dset);
-                con.CloseConnection(); ;
+                con.CloseConnection();
                 return dset.Tables[0];
             }
             catch (Exception e)
@@ -2121,7 +2120,6 @@ namespace WindowsFormsApplication1
             {
                 OleDbConnection connect = new OleDbConnection("Provider=Microsoft.ACE.OLEDB.12.0;Data Source=D:\\\\AldaraDairyDB-Secure\\\\AldaraDB-" + Location1.ProjectNameID + "\\AldaraDairy" + Location1.LocationID + ".accdb");
                 connect.Open();
-                string UserName = Form1.UserName;
                 OleDbCommand cmd = new OleDbCommand("select RateFrom from [Address]",connect);
                 cmd.CommandType = CommandType.Text;
                 OleDbDataReader reader = cmd.ExecuteReader();
@@ -2359,7 +2357,7 @@ namespace WindowsFormsApplication1
                     if(dset.Rows[0][0].ToString()=="")
                         lbl.Text="0";
                     else
-                    lbl.Text = Convert.ToString( dset.Rows[0][0].ToString());
+                    lbl.Text = dset.Rows[0][0].ToString();
                 }
                 else
                 {
